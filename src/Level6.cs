@@ -1,0 +1,74 @@
+using UnityEngine;
+
+public class Level6 : MonoBehaviour {
+
+	public GameObject[] checkpoints;
+
+	public GameObject victim;
+
+	// Use this for initialization
+	void Start () {
+		// GamePlaymanager._instance is only set in its Start, so the first read waits 0.2 s, as in
+		// Level3.
+		Invoke ("assignTarget", 0.2f);
+	}
+
+	void assignTarget()
+	{
+		GamePlaymanager._instance.arrowTarget = checkpoints [0];
+	}
+
+	// Update is called once per frame
+	void Update () {
+
+	}
+
+	public void currentActivity(int ac)
+	{
+		switch(ac)
+		{
+		case 1:
+			GamePlaymanager._instance.camera.SetActive (false);
+			GamePlaymanager._instance.helicopterdriver.SetActive (false);
+			GamePlayUI._instance.playerCharacterPanel.SetActive (false);
+			GamePlayUI._instance.heliUIPanel.SetActive (true);
+			GamePlaymanager._instance.helicam.SetActive (true);
+			GamePlaymanager._instance.helicontroller.SetActive (true);
+
+			GamePlaymanager._instance.helicopterObjects.SetActive (false);
+
+			// checkpoints[0] is only hidden from the minimap and stays active.
+			checkpoints [0].GetComponent<bl_MiniMapItem> ().HideItem ();
+			checkpoints [1].SetActive (true);
+			GamePlaymanager._instance.arrowTarget = checkpoints [1];
+			break;
+
+		case 2:
+			ladder._instance.gameObject.transform.GetChild (0).gameObject.SetActive (true);
+			// Here the camera follows the ladder, so no victimRescued object is looked up.
+			GamePlaymanager._instance.helicam.GetComponent<FollowTargetCamera> ().Target = ladder._instance.gameObject.transform;
+
+			break;
+
+		case 3:
+			// Reverses step 2 and points the camera back at the helicopter.
+			ladder._instance.gameObject.transform.GetChild (0).gameObject.SetActive (false);
+			GamePlaymanager._instance.helicam.GetComponent<FollowTargetCamera> ().Target = HeliCopterActivities._instance.gameObject.transform;
+			// Clears the freeze HeliCopterActivities applies on each trigger, so the helicopter
+			// can fly to checkpoints[2].
+			HeliCopterActivities._instance.gameObject.GetComponent<Rigidbody> ().isKinematic = false;
+
+			checkpoints [1].GetComponent<bl_MiniMapItem> ().HideItem ();
+			checkpoints [2].SetActive (true);
+			GamePlaymanager._instance.arrowTarget = checkpoints [2];
+			break;
+
+		case 4:
+			GamePlaymanager._instance.levelComplete ();
+			GamePlayUI._instance.heliUIPanel.SetActive (false);
+			GamePlayUI._instance.playerCharacterPanel.SetActive (false);
+			GamePlayUI._instance.playercarPanel.SetActive (false);
+			break;
+		}
+	}
+}
