@@ -33,6 +33,7 @@ public class HeliCopterActivities : MonoBehaviour {
 			Debug.Log (GamePlaymanager._instance.activityCounter);
 			// Turning the trigger object off stops it from counting twice.
 			other.gameObject.SetActive (false);
+			LevelsManager._instance.levels [PlayerPrefs.GetInt ("levelno") - 1].SendMessage ("currentActivity", GamePlaymanager._instance.activityCounter);
 		}
 
 

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.UI;
+using UnityEngine.SceneManagement;
 
 /// <summary>
 /// Main menu covering level selection and unlocking, the garage, the exit prompt and promotion
@@ -184,6 +185,7 @@ public class MainMenuManager : MonoBehaviour
         // The loading panel replaces the level list.
         levelSelectionPanel.SetActive(false);
         loading.SetActive(true);
+        SceneManager.LoadScene(1);
     }
     public void backLevelSelection()
     {
@@ -204,11 +206,11 @@ public class MainMenuManager : MonoBehaviour
 		}
         if (scrollValue.GetComponent<Scrollbar>().value >= 0f && scrollValue.GetComponent<Scrollbar>().value < 1)
         {
-            if (scrollValue.GetComponent<Scrollbar>().value <= 0.5f)
+            if (scrollValue.GetComponent<Scrollbar>().value < 0.5f)
             {
                 scrollValue.GetComponent<Scrollbar>().value = 0.5f;
             }
-            else if (scrollValue.GetComponent<Scrollbar>().value > 0.5f)
+            else if (scrollValue.GetComponent<Scrollbar>().value >= 0.5f)
             {
                 scrollValue.GetComponent<Scrollbar>().value = 1f;
             }

@@ -28,6 +28,7 @@ public class PlayerActivities : MonoBehaviour
             gameObject.GetComponent<Rigidbody>().isKinematic = true;
             Debug.Log(GamePlaymanager._instance.activityCounter);
             other.gameObject.SetActive(false);
+            LevelsManager._instance.levels[PlayerPrefs.GetInt("levelno") - 1].SendMessage("currentActivity", GamePlaymanager._instance.activityCounter);
         }
 		
 	   // Touching water fails the level and hides all gameplay panels.
