@@ -151,7 +151,7 @@ public static class Program {
 		return o;
 	}
 
-	static GameObject player (string name) {
+	static GameObject playerObject (string name) {
 		GameObject o = body (name, null, "Player", false);
 		o.AddComponent<PlayerActivities> ();
 		return o;
@@ -194,12 +194,12 @@ public static class Program {
 
 	static void gameplay () {
 		GamePlaymanager gm = obj ("GamePlayManager").AddComponent<GamePlaymanager> ();
-		gm.boatdriver = player ("boatdriver");
-		gm.ambulancedriver = player ("ambulancedriver");
-		gm.helicopterdriver = player ("helicopterdriver");
-		gm.boat = player ("boat");
+		gm.boatdriver = playerObject ("boatdriver");
+		gm.ambulancedriver = playerObject ("ambulancedriver");
+		gm.helicopterdriver = playerObject ("helicopterdriver");
+		gm.boat = playerObject ("boat");
 		gm.boat.AddComponent<RCC_CarControllerV3> ();
-		gm.ambulance = player ("ambulance");
+		gm.ambulance = playerObject ("ambulance");
 		gm.ambulance.AddComponent<RCC_CarControllerV3> ();
 		gm.helicopterObjects = obj ("helicopterObjects", null, "Untagged", false);
 		gm.camera = obj ("camera");

@@ -10,7 +10,7 @@ using System.Reflection;
 namespace UnityEngine
 {
 	public static class Host {
-		public class Timer {
+		internal class Timer {
 			public MonoBehaviour script;
 			public string method;
 			public IEnumerator routine;
