@@ -193,6 +193,8 @@ public static class Program {
 	}
 
 	static void gameplay () {
+		// Unity does not order Start across objects; here the level loader's runs before the manager's.
+		LevelsManager levels = obj ("LevelsManager").AddComponent<LevelsManager> ();
 		GamePlaymanager gm = obj ("GamePlayManager").AddComponent<GamePlaymanager> ();
 		gm.boatdriver = playerObject ("boatdriver");
 		gm.ambulancedriver = playerObject ("ambulancedriver");
@@ -223,7 +225,6 @@ public static class Program {
 			field.SetValue (ui, obj (field.Name, canvas, "Untagged", field.Name == "pauseBtn" || field.Name == "playerCharacterPanel" || field.Name == "objectivPanel"));
 		buttons = ui;
 
-		LevelsManager levels = obj ("LevelsManager").AddComponent<LevelsManager> ();
 		levels.levels = new GameObject[10];
 		levels.characterSpawnPoint = new GameObject[10];
 		for (int n = 1; n <= 10; n++) {

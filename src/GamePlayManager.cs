@@ -37,9 +37,8 @@ public class GamePlaymanager : MonoBehaviour {
 	public int activityCounter;
 
 	// Use this for initialization
-	void Start () {
-		// _instance is set in Start, so scripts that read it in their own Start can run before it
-		// is assigned. Level3 and Level6 wait 0.2 s before their first read.
+	void Awake () {
+		// _instance is set in Awake, which runs before any Start, so scripts may read it in their own Start.
 		_instance = this;
 	}
 	

@@ -8,8 +8,7 @@ public class Level3 : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// GamePlaymanager sets _instance in its own Start. Waiting 0.2 s lets that run before the
-		// value is read here.
+		// The arrow is pointed at the first checkpoint 0.2 s after the level starts.
 		Invoke ("assignTarget", 0.2f);
 	}
 

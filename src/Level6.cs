@@ -8,8 +8,7 @@ public class Level6 : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// GamePlaymanager._instance is only set in its Start, so the first read waits 0.2 s, as in
-		// Level3.
+		// The arrow is pointed at the first checkpoint after 0.2 s, as in Level3.
 		Invoke ("assignTarget", 0.2f);
 	}
 

@@ -30,6 +30,8 @@ public class Level7 : MonoBehaviour {
 			GamePlaymanager._instance.ambulancedriver.SetActive (false);
 			checkpoints [0].GetComponent<bl_MiniMapItem> ().HideItem ();
 			checkpoints [0].SetActive (false);
+			GamePlayUI._instance.playerCharacterPanel.SetActive (false);
+			GamePlayUI._instance.playercarPanel.SetActive (true);
 
 			GamePlaymanager._instance.ambulance.GetComponent<RCC_CarControllerV3> ().enabled = true;
 			GamePlaymanager._instance.vehicleCamera.SetActive (true);

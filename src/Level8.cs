@@ -33,6 +33,8 @@ public class Level8 : MonoBehaviour
 	            // The minimap icon is hidden before the checkpoint object is deactivated.
 	            checkpoints[0].GetComponent<bl_MiniMapItem>().HideItem();
 	            checkpoints[0].SetActive(false);
+	            GamePlayUI._instance.playerCharacterPanel.SetActive(false);
+	            GamePlayUI._instance.playercarPanel.SetActive(true);
 	            GamePlaymanager._instance.ambulance.GetComponent<RCC_CarControllerV3>().enabled=true;
 	            GamePlaymanager._instance.vehicleCamera.SetActive(true);
 	            GamePlaymanager._instance.vehicleCamera.GetComponent<RCC_Camera>().playerCar=GamePlaymanager._instance.ambulance.transform;

@@ -175,6 +175,8 @@ public class GameTests {
 			Assert.False (ui.successPanel.activeSelf);
 			act ("drive");
 			Assert.Equal (step, gm.activityCounter);
+			if (step == 1)
+				Assert.Equal (new [] { false, true }, new [] { ui.playerCharacterPanel, level == 3 || level == 6 ? ui.heliUIPanel : ui.playercarPanel }.Select (o => o.activeSelf));
 		}
 		Assert.True (ui.successPanel.activeSelf);
 		Assert.Equal (level + 1, PlayerPrefs.GetInt ("levelno"));
