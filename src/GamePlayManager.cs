@@ -38,7 +38,8 @@ public class GamePlaymanager : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {
-		// _instance is set in Awake, which runs before any Start, so scripts may read it in their own Start.
+		// _instance is set in Awake, which runs before any Start, so scripts may read it in their
+		// own Start.
 		_instance = this;
 	}
 	
